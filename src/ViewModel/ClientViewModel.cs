@@ -43,11 +43,11 @@ namespace DORBEZO.ViewModel
 
             try
             {
-                this.Favorites = new ObservableCollection<StreamTile>();
-                this.FanStreams = new ObservableCollection<StreamTile>();
-                this.RealStreams = new ObservableCollection<StreamTile>();
-                this.GOSU = new ObservableCollection<StreamTile>();
-                this.PrivateMessages = new ObservableCollection<PrivateMessageIn>();
+                this.Favorites.Clear();
+                this.FanStreams.Clear();
+                this.RealStreams.Clear();
+                this.GOSU.Clear();
+                this.PrivateMessages.Clear();
 
                 Requester requester = new Requester("http://dorbezo.ru");
 
