@@ -43,6 +43,15 @@ namespace DORBEZO
             await viewModel.Load(channelName, stream);
         }
 
+        /// <summary>
+        /// The chat is kept current only while the page is shown; OnNavigatedTo loads it again.
+        /// </summary>
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            (this.DataContext as StreamViewModel).Stop();
+        }
+
         private void OpenEmotionsList(object sender, EventArgs e)
         {
             EmotionsGrid.Visibility = EmotionsGrid.Visibility.Equals(Visibility.Visible) ? Visibility.Collapsed : Visibility.Visible;
@@ -60,6 +69,8 @@ namespace DORBEZO
             vm.Message += emotion.Code + " ";
             EmotionsGrid.Visibility = Visibility.Collapsed;
             ContentPanel.Visibility = Visibility.Visible;
+            // Resetting the selection lets the same emoticon be picked again.
+            (sender as LongListSelector).SelectedItem = null;
 
         }
 
@@ -86,6 +97,8 @@ namespace DORBEZO
             var blocks = new List<Block>();
             blocks.AddRange(section.Blocks);
             section.Blocks.Clear();            
+            // Loaded is raised again when the page is shown again; the message is shown once.
+            rich.Blocks.Clear();
             foreach (var block in blocks)
             {
                 rich.Blocks.Add(block);

@@ -47,9 +47,10 @@ namespace DORBEZO.Tests
         }
 
         /// <summary>
-        /// What the app showed with MessageBox (the stand-in writes it out) while the action ran.
+        /// What the app showed with MessageBox (the stand-in writes it out) while the action ran;
+        /// with wait, until something is shown (a command does not hand back its task).
         /// </summary>
-        public static async Task<string> Shown(Func<Task> action)
+        public static async Task<string> Shown(Func<Task> action, bool wait = false)
         {
             var before = Console.Out;
             var shown = new StringWriter();
@@ -57,6 +58,7 @@ namespace DORBEZO.Tests
             try
             {
                 await action();
+                if (wait) await Until(() => shown.ToString().Length > 0);
             }
             finally
             {

@@ -63,31 +63,19 @@ namespace DORBEZO.Tools
             // escaping, which means the patterns still match afterwards.
             item = EscapeMarkup(item);
 
-            // `.+` is greedy, and a single Match is taken. The matched text runs from the first
-            // `[url]` to the last `[/url]`, and only that one span is converted.
-            Match url = Regex.Match(item, @"\[url\].+\[/url\]");
-            if (url.Success)
-            {
-                // After escaping, the link text is used both as NavigateUri and as the visible
-                // text. TargetName `_blank` asks for the link to open outside the page.
-                string value = url.ToString().Replace("[url]", "").Replace("[/url]", "");
-                // Each inserted fragment first closes the current Run with `"/>` and then reopens
-                // `<Run Text="` so the surrounding text stays balanced. For example, `a
-                // [url]x[/url] b` becomes `a "/><Hyperlink ...>x</Hyperlink><Run Text=" b`.
-                item = item.Replace(url.ToString(), "\"/><Hyperlink TargetName=\"_blank\" NavigateUri=\"" + value + "\">" + value + "</Hyperlink><Run Text=\"");
-            }
+            // `.+?` is lazy and every span is converted: each `[url]` ends at its own `[/url]`.
+            // After escaping, the link text is used both as NavigateUri and as the visible
+            // text. TargetName `_blank` asks for the link to open outside the page.
+            // Each inserted fragment first closes the current Run with `"/>` and then reopens
+            // `<Run Text="` so the surrounding text stays balanced. For example, `a
+            // [url]x[/url] b` becomes `a "/><Hyperlink ...>x</Hyperlink><Run Text=" b`.
+            item = Regex.Replace(item, @"\[url\](.+?)\[/url\]", "\"/><Hyperlink TargetName=\"_blank\" NavigateUri=\"$1\">$1</Hyperlink><Run Text=\"");
 
-            // The same greedy, single-match rule as for urls applies here. It runs after the url
+            // The same lazy, every-span rule as for urls applies here. It runs after the url
             // step, so a `[b]` span inside a converted link matches against the already-rewritten
-            // text.
-            Match b = Regex.Match(item, @"\[b].+\[/b]");
-            if (b.Success)
-            {
-                string value = b.ToString().Replace("[b]", "").Replace("[/b]","");
-                // The bold text becomes a self-closed Run of its own, followed by a fresh open Run
-                // for the rest of the message.
-                item = item.Replace(b.ToString(), "\"/><Run FontWeight=\"Bold\" Text=\"" + value + "\" /><Run Text=\"");
-            }
+            // text. The bold text becomes a self-closed Run of its own, followed by a fresh open
+            // Run for the rest of the message.
+            item = Regex.Replace(item, @"\[b](.+?)\[/b]", "\"/><Run FontWeight=\"Bold\" Text=\"$1\" /><Run Text=\"");
 
             return item;
         }
@@ -103,8 +91,8 @@ namespace DORBEZO.Tools
             // The login is escaped on its own here because TransformTags only escapes the message
             // text.
             login = EscapeMarkup(login);
-            // A null role throws here. Any role outside the six listed below returns the input
-            // without a name Run and without an opening `<Run Text="`.
+            // A null role throws here. Any role outside the six listed below gets a name Run in
+            // the default colour.
             if (role.Equals("user"))
             {
                 input = "<Run Foreground=\"#7797be\" Text=\""+ login + ": \"/><Run Text=\"" + input;
@@ -135,7 +123,8 @@ namespace DORBEZO.Tools
                 input = "<Run Foreground=\"#009999\" Text=\"" + login + ": \"/><Run Text=\"" + input;
                 return input;
             }
-            // For an unlisted role the input is returned as it came in, with no prefix added.
+            // An unlisted role still opens the `<Run Text="` that CloseRunTag closes.
+            input = "<Run Text=\"" + login + ": \"/><Run Text=\"" + input;
             return input;
         }
 
