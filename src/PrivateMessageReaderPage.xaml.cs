@@ -41,6 +41,7 @@ namespace DORBEZO
         private void ReplyClick(object sender, EventArgs e)
         {
             var viewModel = this.DataContext as PrivateMessageReaderViewModel;
+            NavigationService.Navigate(new Uri("/PrivateMessageWriterPage.xaml?requestUrl=" + messageUrl + "&token=" + viewModel.Token + "&formID=privatemsg_new", UriKind.Relative));
         }
    }
 }

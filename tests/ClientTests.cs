@@ -30,7 +30,7 @@ namespace DORBEZO.Tests
             Assert.Equal(new[] { "Dota Cup" }, real.Select(t => t.Title));
             Assert.Equal(new[] { "GOSU League" }, gosu.Select(t => t.Title));
             Assert.Equal(new[] { "/messages/view/11", "/messages/view/12" }, inbox.Take(2).Select(m => m.MessageUrl));
-            Assert.Equal(new[] { "Турнир", "alex, maria, ", "12.12.2026 18:30" }, new[] { inbox[0].Title, inbox[0].Participants, inbox[0].Date });
+            Assert.Equal(new[] { "Стрим", "alex, pek, ", "13.12.2026 10:00" }, new[] { inbox[1].Title, inbox[1].Participants, inbox[1].Date });
 
             // Refresh loads the lists again in place of the old ones.
             var count = inbox.Count;

@@ -34,6 +34,9 @@ namespace DORBEZO.ViewModel
         {
             try
             {
+                // The page loads again each time it is shown; the thread is read from empty.
+                Participants = "";
+                Messages.Clear();
                 Requester requester = new Requester(messageUrl);
                 var response = await requester.Get();
 
