@@ -65,6 +65,7 @@ namespace DORBEZO
             // Signing out wipes every stored setting, including "bb_password", so MainPage shows
             // the sign-in form next time.
             IsolatedStorageSettings.ApplicationSettings.Clear();
+            IsolatedStorageSettings.ApplicationSettings.Save();
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 

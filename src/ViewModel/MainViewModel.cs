@@ -40,6 +40,8 @@ namespace DORBEZO.ViewModel
                     IsolatedStorageSettings.ApplicationSettings.Add("SESS4a29996287c6a61196a9cfc443f0fdb3", response.Cookies["SESS4a29996287c6a61196a9cfc443f0fdb3"].Value);
                     IsolatedStorageSettings.ApplicationSettings.Add("nocache", response.Cookies["nocache"].Value);
                     IsolatedStorageSettings.ApplicationSettings.Add("clientID", Guid.NewGuid());
+                    // The phone saves the settings only when told to; the app may end by Terminate.
+                    IsolatedStorageSettings.ApplicationSettings.Save();
                 }
                 else
                 {
