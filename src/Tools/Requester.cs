@@ -11,7 +11,9 @@ namespace DORBEZO.Tools
     /// <summary>
     /// One request to the site. The cookies that MainViewModel.Load stored in the settings go
     /// with it, for the whole dorbezo.ru domain, so a signed-in user stays signed in on
-    /// chat.dorbezo.ru too. A status other than OK comes back in the Response, not as an error.
+    /// chat.dorbezo.ru too. The Response holds the page, its status (a status other than OK comes
+    /// back there, not as an error) and the cookies held for the address after the request: those
+    /// sent and those the site set.
     /// </summary>
     public class Requester
     {

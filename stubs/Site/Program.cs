@@ -314,7 +314,7 @@ public class SiteServer
                 error = "Неверный токен. Обновите страницу.";
             else if (session.User.chatBan)
                 error = "Вы заблокированы в чате.";
-            else if (!data.channels.ContainsKey(form["channel_id"]) && !data.streams.Any(s => s.channel == form["channel_id"]))
+            else if (!IsChannel(form["channel_id"]))
                 error = "Канал не найден.";
             if (error != null)
                 return (200, json, JsonSerializer.Serialize(new { error }));
@@ -336,11 +336,10 @@ public class SiteServer
         if (path.StartsWith("/memfs/channel-") && path.EndsWith(".json"))
         {
             var id = path.Substring("/memfs/channel-".Length, path.Length - "/memfs/channel-".Length - ".json".Length);
-            if (!data.channels.ContainsKey(id) && !data.streams.Any(s => s.channel == id))
+            if (!IsChannel(id))
                 return (404, json, "{}");
             // The newest message first, as the chat server keeps them.
-            var messages = ChannelOf(id).Select(m => new ChatLine() { id = m.id, uid = m.uid, name = m.name, message = m.message, date = m.date, channelId = id, roleIds = m.roleIds, role = m.role }).Reverse();
-            return (200, json, JsonSerializer.Serialize(new { messages }));
+            return (200, json, JsonSerializer.Serialize(new { messages = ChannelOf(id).AsEnumerable().Reverse() }));
         }
 
         return (404, "text/plain", "not found");
@@ -368,6 +367,11 @@ public class SiteServer
             rights = user.chatBan ? 0 : 1,
             token = session.ChatToken
         };
+    }
+
+    bool IsChannel(string id)
+    {
+        return data.channels.ContainsKey(id) || data.streams.Any(s => s.channel == id);
     }
 
     List<ChatLine> ChannelOf(string id)
