@@ -77,7 +77,7 @@ namespace System.IO.IsolatedStorage
         public bool TryGetValue<T>(string key, out T value)
         {
             object item;
-            if (TryGetValue(key, out item) && item is T)
+            if (base.TryGetValue(key, out item) && item is T)
             {
                 value = (T)item;
                 return true;
