@@ -26,7 +26,7 @@ namespace DORBEZO.Tests
             Assert.Equal(new[] { "/streams/starcraft-pro", "/streams/warcraft-night" }, fan.Select(t => t.ChannelUri));
             Assert.Equal("http://dorbezo.ru/sites/default/files/thumbs/starcraft-pro.jpg", fan[0].Picture.UriSource.OriginalString);
             Assert.Equal("/Assets/logo.png", fan[1].Picture.UriSource.OriginalString);
-            Assert.Equal(new[] { "1520", "Ladder games from the top" }, new[] { fan[0].Rating, fan[0].Description });
+            Assert.Equal(new[] { "1520", "Ladder & cup games from the top" }, new[] { fan[0].Rating, fan[0].Description });
             Assert.Equal(new[] { "Dota Cup" }, real.Select(t => t.Title));
             Assert.Equal(new[] { "GOSU League" }, gosu.Select(t => t.Title));
             Assert.Equal(new[] { "/messages/view/11", "/messages/view/12" }, inbox.Take(2).Select(m => m.MessageUrl));

@@ -17,7 +17,7 @@ namespace DORBEZO.Tests
 
             Assert.Equal("alex, maria, ", reader.Participants);
             Assert.Equal(new[] { "maria", "alex" }, reader.Messages.Take(2).Select(m => m.User));
-            Assert.Equal(new[] { "Придёшь на турнир?", "12.12.2026 18:05" }, new[] { reader.Messages[0].Message, reader.Messages[0].MessageDate });
+            Assert.Equal(new[] { "Придёшь на турнир \"Kings' Cup\"?", "12.12.2026 18:05" }, new[] { reader.Messages[0].Message, reader.Messages[0].MessageDate });
             Assert.False(string.IsNullOrEmpty(reader.Token));
 
             // PrivateMessageReaderPage.ReplyClick -> PrivateMessageWriterPage
@@ -60,7 +60,7 @@ namespace DORBEZO.Tests
         }
 
         [Fact]
-        public async Task EmptyBodyIsRefusedAndSaid()
+        public async Task RefusalsAreSaidAsWritten()
         {
             await Phone.SignIn("alex", "secret");
             var writer = new PrivateMessageWriterViewModel();
@@ -70,6 +70,12 @@ namespace DORBEZO.Tests
             var shown = await Phone.Shown(async () => writer.Send.Execute(null), wait: true);
 
             Assert.Equal("Поле «Сообщение» обязательно для заполнения.", shown.Trim());
+
+            writer.Message.recipient = "d'Artagnan";
+            writer.Message.body = "?";
+            shown = await Phone.Shown(async () => writer.Send.Execute(null), wait: true);
+
+            Assert.Equal("Пользователь «d'Artagnan» не найден.", shown.Trim());
         }
     }
 }

@@ -63,10 +63,10 @@ namespace DORBEZO.ViewModel
                         var image = node.SelectSingleNode("div/div/img").GetAttributeValue("src", "");
                         var item = new StreamTile()
                         {
-                            Title = node.SelectSingleNode("div/div[2]/strong").InnerText,
+                            Title = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/strong").InnerText),
                             Picture = new BitmapImage(image == "/sites/all/themes/dorbezo/images/thumb-error.jpg" ? new Uri("/Assets/logo.png", UriKind.RelativeOrAbsolute) : new Uri(image)),
-                            Rating = node.SelectSingleNode("div/div[2]/p").InnerText,
-                            Description = node.SelectSingleNode("div/div[2]/p[2]").InnerText,
+                            Rating = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p").InnerText),
+                            Description = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p[2]").InnerText),
                             ChannelUri = node.SelectSingleNode("a").GetAttributeValue("href", "")
                         };
 
@@ -80,10 +80,10 @@ namespace DORBEZO.ViewModel
                         var image = node.SelectSingleNode("div/div/img").GetAttributeValue("src", "");
                         var item = new StreamTile()
                         {
-                            Title = node.SelectSingleNode("div/div[2]/strong").InnerText,
+                            Title = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/strong").InnerText),
                             Picture = new BitmapImage(image == "/sites/all/themes/dorbezo/images/thumb-error.jpg" ? new Uri("/Assets/logo.png", UriKind.RelativeOrAbsolute) : new Uri(image)),
-                            Rating = node.SelectSingleNode("div/div[2]/p").InnerText,
-                            Description = node.SelectSingleNode("div/div[2]/p[2]").InnerText,
+                            Rating = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p").InnerText),
+                            Description = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p[2]").InnerText),
                             ChannelUri = node.SelectSingleNode("a").GetAttributeValue("href", "")
                         };
 
@@ -99,10 +99,10 @@ namespace DORBEZO.ViewModel
                             var image = node.SelectSingleNode("div/div/img").GetAttributeValue("src", "");
                             var item = new StreamTile()
                             {
-                                Title = node.SelectSingleNode("div/div[2]/strong").InnerText,
+                                Title = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/strong").InnerText),
                                 Picture = new BitmapImage(image == "/sites/all/themes/dorbezo/images/thumb-error.jpg" ? new Uri("/Assets/logo.png", UriKind.RelativeOrAbsolute) : new Uri(image)),
-                                Rating = node.SelectSingleNode("div/div[2]/p").InnerText,
-                                Description = node.SelectSingleNode("div/div[2]/p[2]").InnerText,
+                                Rating = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p").InnerText),
+                                Description = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p[2]").InnerText),
                                 ChannelUri = node.SelectSingleNode("a").GetAttributeValue("href", "")
                             };
 
@@ -117,10 +117,10 @@ namespace DORBEZO.ViewModel
                         var image = node.SelectSingleNode("div/div/img").GetAttributeValue("src", "");
                         var item = new StreamTile()
                         {
-                            Title = node.SelectSingleNode("div/div[2]/strong").InnerText,
+                            Title = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/strong").InnerText),
                             Picture = new BitmapImage(new Uri("/Assets/logo.png", UriKind.RelativeOrAbsolute)),
-                            Rating = node.SelectSingleNode("div/div[2]/p").InnerText,
-                            Description = node.SelectSingleNode("div/div[2]/p[2]").InnerText,
+                            Rating = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p").InnerText),
+                            Description = HtmlEntity.DeEntitize(node.SelectSingleNode("div/div[2]/p[2]").InnerText),
                             ChannelUri = node.SelectSingleNode("a").GetAttributeValue("href", "")
                         };
 
@@ -142,15 +142,15 @@ namespace DORBEZO.ViewModel
                     {
                         var participants = "";
                         var tdHtmlNodes = node.SelectNodes("td[3]/a");
-                        if (tdHtmlNodes != null) participants = tdHtmlNodes.Aggregate(participants, (current, participant) => current + (participant.InnerText + ", "));
+                        if (tdHtmlNodes != null) participants = tdHtmlNodes.Aggregate(participants, (current, participant) => current + (HtmlEntity.DeEntitize(participant.InnerText) + ", "));
 
                         PrivateMessages.Add(
                             new PrivateMessageIn()
                             {
-                                Title = node.SelectSingleNode("td[2]/a").InnerText,
+                                Title = HtmlEntity.DeEntitize(node.SelectSingleNode("td[2]/a").InnerText),
                                 MessageUrl = node.SelectSingleNode("td[2]/a").GetAttributeValue("href", ""),
                                 Participants = participants,
-                                Date = node.SelectSingleNode("td[4]").InnerText
+                                Date = HtmlEntity.DeEntitize(node.SelectSingleNode("td[4]").InnerText)
                             });
                     }
 

@@ -45,15 +45,15 @@ namespace DORBEZO.ViewModel
 
                 var outerNodes = document.DocumentNode.SelectNodes("//*[@id=\"content\"]/div[1]/div[2]/div");
 
-                foreach (var node in outerNodes[0].SelectNodes("a")) Participants += (node.InnerText + ", ");
+                foreach (var node in outerNodes[0].SelectNodes("a")) Participants += (HtmlEntity.DeEntitize(node.InnerText) + ", ");
 
                 for (int i = 1; i < outerNodes.Count - 1; i++)
                 {
                     var item = new PrivateMessagePart()
                     {
-                        User = outerNodes[i].SelectSingleNode("div[2]/div[1]/span[1]").InnerText,
-                        Message = outerNodes[i].SelectSingleNode("div[2]/div[2]/p").InnerText,
-                        MessageDate = outerNodes[i].SelectSingleNode("div[2]/div[1]/span[2]").InnerText
+                        User = HtmlEntity.DeEntitize(outerNodes[i].SelectSingleNode("div[2]/div[1]/span[1]").InnerText),
+                        Message = HtmlEntity.DeEntitize(outerNodes[i].SelectSingleNode("div[2]/div[2]/p").InnerText),
+                        MessageDate = HtmlEntity.DeEntitize(outerNodes[i].SelectSingleNode("div[2]/div[1]/span[2]").InnerText)
                     };
 
                     Messages.Add(item);

@@ -75,7 +75,7 @@ namespace DORBEZO.ViewModel
                 HtmlDocument document = new HtmlDocument();
                 document.LoadHtml(response.Html);
                 var answer = document.DocumentNode.SelectSingleNode("//div[contains(@class, \"messages\")]");
-                MessageBox.Show(answer != null ? answer.InnerText.Trim() : response.StatusCode.ToString());
+                MessageBox.Show(answer != null ? HtmlEntity.DeEntitize(answer.InnerText).Trim() : response.StatusCode.ToString());
             }
             catch (Exception exception)
             {
