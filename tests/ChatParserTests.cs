@@ -24,6 +24,9 @@ namespace DORBEZO.Tests
 
             // A Text value that starts with { would be read as a markup extension.
             Assert.Contains("Text=\"{}{Binding}", "{Binding}".TransformTags().AddLogin("bob", "user").CloseRunTag());
+            // So would every value that a span or an emoticon opens.
+            var opened = Markup("[b]{a}[/b]{b} :s:happy:{c} [url]{d}[/url]").Descendants().Attributes().Select(a => a.Value).Where(v => v.Contains("{"));
+            Assert.Equal(new[] { "{}{a}", "{}{b} ", "{}{c} ", "{}{d}" }, opened);
             Assert.Equal("<b>: ", (string)All(XElement.Parse("hi".TransformTags().AddLogin("<b>", "user").CloseRunTag()), "Run").First().Attribute("Text"));
         }
 

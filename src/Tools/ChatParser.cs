@@ -43,9 +43,9 @@ namespace DORBEZO.Tools
             // escaped a second time. If the order were reversed, `<` would end up as `&amp;lt;`.
             value = value.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&apos;");
             // In XAML, an attribute value that starts with `{` is read as a markup extension. The
-            // `{}` prefix makes the parser take the rest literally. Only the start of the string
-            // is checked, because AddLogin places the message text right at the start of a Text
-            // attribute value.
+            // `{}` prefix makes the parser take the rest literally. Here only the start of the
+            // string is checked, where AddLogin places it; the values that TransformTags and
+            // TransformEmotions open inside the text are guarded by them.
             if (value.StartsWith("{"))
                 value = "{}" + value;
             return value;
@@ -76,6 +76,10 @@ namespace DORBEZO.Tools
             // text. The bold text becomes a self-closed Run of its own, followed by a fresh open
             // Run for the rest of the message.
             item = Regex.Replace(item, @"\[b](.+?)\[/b]", "\"/><Run FontWeight=\"Bold\" Text=\"$1\" /><Run Text=\"");
+
+            // Each value opened above may start with the user's `{` too. Escaping leaves no `"` in
+            // the text, so `="` is always markup.
+            item = item.Replace("=\"{", "=\"{}{");
 
             return item;
         }
@@ -320,8 +324,9 @@ namespace DORBEZO.Tools
             .Replace(":s:uprls:", "\"/><InlineUIContainer><Image Stretch=\"None\" Source=\"http://chat.dorbezo.ru/img/uprls.png\"/></InlineUIContainer><Run Text=\"");
 
             // The returned string is still inside an open `<Run Text="`, as it was when it came
-            // in.
-            return input;
+            // in. The Run reopened after a picture may start with the user's `{`: it gets the `{}`
+            // prefix, as in TransformTags.
+            return input.Replace("</InlineUIContainer><Run Text=\"{", "</InlineUIContainer><Run Text=\"{}{");
         }
 
         /// <summary>
