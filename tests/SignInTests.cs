@@ -1,6 +1,7 @@
 using System.IO.IsolatedStorage;
 using System.Net;
 using DORBEZO.Tools;
+using DORBEZO.ViewModel;
 using Xunit;
 
 namespace DORBEZO.Tests
@@ -27,6 +28,13 @@ namespace DORBEZO.Tests
             Assert.Equal("1", settings["drupal_uid"]);
             Assert.Equal("alex", settings["drupal_user"]);
             Assert.NotEqual("", settings["SESS4a29996287c6a61196a9cfc443f0fdb3"]);
+
+            // Again over the stored settings: each key takes its own cookie, a new session hash
+            // and the same password hash.
+            var first = settings.ToDictionary(s => s.Key, s => s.Value);
+            Assert.Equal(HttpStatusCode.OK, await new MainViewModel() { Login = "alex", Password = "secret" }.Load());
+            Assert.Equal(first["bb_password"], settings["bb_password"]);
+            Assert.NotEqual(first["bb_sessionhash"], settings["bb_sessionhash"]);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO.IsolatedStorage;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -28,18 +29,20 @@ namespace DORBEZO.ViewModel
 
                 Response response = await requester.Post(data);
 
-                if (response.Cookies.Count > 0)
+                // Signed in only when the site set every cookie kept below: for a wrong name or
+                // password it sets some of them, or none.
+                if (new[] { "bb_lastactivity", "bb_lastvisit", "bb_password", "bb_sessionhash", "bb_userid", "drupal_uid", "drupal_user", "SESS4a29996287c6a61196a9cfc443f0fdb3", "nocache" }.All(name => response.Cookies[name] != null))
                 {
-                    IsolatedStorageSettings.ApplicationSettings.Add("bb_lastactivity", response.Cookies["bb_lastactivity"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("bb_lastvisit", response.Cookies["bb_lastvisit"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("bb_password", response.Cookies["bb_sessionhash"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("bb_sessionhash", response.Cookies["bb_lastactivity"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("bb_userid", response.Cookies["bb_userid"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("drupal_uid", response.Cookies["drupal_uid"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("drupal_user", response.Cookies["drupal_user"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("SESS4a29996287c6a61196a9cfc443f0fdb3", response.Cookies["SESS4a29996287c6a61196a9cfc443f0fdb3"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("nocache", response.Cookies["nocache"].Value);
-                    IsolatedStorageSettings.ApplicationSettings.Add("clientID", Guid.NewGuid());
+                    IsolatedStorageSettings.ApplicationSettings["bb_lastactivity"] = response.Cookies["bb_lastactivity"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["bb_lastvisit"] = response.Cookies["bb_lastvisit"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["bb_password"] = response.Cookies["bb_password"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["bb_sessionhash"] = response.Cookies["bb_sessionhash"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["bb_userid"] = response.Cookies["bb_userid"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["drupal_uid"] = response.Cookies["drupal_uid"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["drupal_user"] = response.Cookies["drupal_user"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["SESS4a29996287c6a61196a9cfc443f0fdb3"] = response.Cookies["SESS4a29996287c6a61196a9cfc443f0fdb3"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["nocache"] = response.Cookies["nocache"].Value;
+                    IsolatedStorageSettings.ApplicationSettings["clientID"] = Guid.NewGuid();
                     // The phone saves the settings only when told to; the app may end by Terminate.
                     IsolatedStorageSettings.ApplicationSettings.Save();
                 }

@@ -148,7 +148,10 @@ public class SiteServer
         {
             var user = data.users.FirstOrDefault(u => u.name == form["name"] && u.pass == form["pass"]);
             if (user == null)
+            {
+                Visit(context.Response);
                 return Page(200, "Главная", Front(null), Status("error", "Неверное имя пользователя или пароль."));
+            }
             session = SignIn(context.Response, user);
             return Page(200, "Главная", Front(session));
         }
@@ -193,17 +196,28 @@ public class SiteServer
         var id = Random();
         var session = new Session() { User = user, FormToken = Random(), ChatToken = Random() };
         sessions[id] = session;
-        var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-        var options = new CookieOptions() { Domain = ".dorbezo.ru", Path = "/" };
-        response.Cookies.Append("bb_lastactivity", now, options);
-        response.Cookies.Append("bb_lastvisit", now, options);
-        response.Cookies.Append("bb_sessionhash", Random(), options);
+        var options = Visit(response);
+        // The forum's password cookie: a hash of the password, the same at every sign-in.
+        response.Cookies.Append("bb_password", Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(user.pass))).ToLowerInvariant(), options);
         response.Cookies.Append("bb_userid", user.uid, options);
         response.Cookies.Append("drupal_uid", user.uid, options);
         response.Cookies.Append("drupal_user", user.name, options);
         response.Cookies.Append(SessionCookie, id, options);
         response.Cookies.Append("nocache", "1", options);
         return session;
+    }
+
+    /// <summary>
+    /// The forum's cookies that every visitor gets, signed in or not; gives their options.
+    /// </summary>
+    static CookieOptions Visit(HttpResponse response)
+    {
+        var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+        var options = new CookieOptions() { Domain = ".dorbezo.ru", Path = "/" };
+        response.Cookies.Append("bb_lastactivity", now, options);
+        response.Cookies.Append("bb_lastvisit", now, options);
+        response.Cookies.Append("bb_sessionhash", Random(), options);
+        return options;
     }
 
     string Front(Session session)
