@@ -53,7 +53,7 @@ namespace DORBEZO
             {
                 StreamTile tile = e.AddedItems[0] as StreamTile;
                 if (tile == null) return;
-                NavigationService.Navigate(new Uri("/StreamPage.xaml?channelName=" + tile.Title + "&stream=" + "http://dorbezo.ru" + tile.ChannelUri, UriKind.Relative));
+                NavigationService.Navigate(new Uri("/StreamPage.xaml?channelName=" + Uri.EscapeDataString(tile.Title) + "&stream=" + "http://dorbezo.ru" + tile.ChannelUri, UriKind.Relative));
             }
 
             // Resetting the selection lets the same tile be tapped again.

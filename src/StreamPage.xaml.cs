@@ -112,7 +112,7 @@ namespace DORBEZO
             {
                 return;
             }
-            NavigationService.Navigate(new Uri("/PrivateMessageWriterPage.xaml?requestUrl=http://dorbezo.ru/messages/new/" + chat.uid + "&userName=" + chat.name + "&formID=privatemsg_new", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/PrivateMessageWriterPage.xaml?requestUrl=http://dorbezo.ru/messages/new/" + chat.uid + "&userName=" + Uri.EscapeDataString(chat.name) + "&formID=privatemsg_new", UriKind.Relative));
         }
     }
 }
