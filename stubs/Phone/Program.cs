@@ -83,7 +83,15 @@ namespace DORBEZO
         private static string Text(string markup)
         {
             return string.Concat(XElement.Parse(markup).Descendants().Select(element =>
-                (string)element.Attribute("Text") ?? (element.Name.LocalName == "Hyperlink" ? element.Value : (string)element.Attribute("Source"))));
+                Literal((string)element.Attribute("Text")) ?? (element.Name.LocalName == "Hyperlink" ? element.Value : (string)element.Attribute("Source"))));
+        }
+
+        /// <summary>
+        /// XAML takes a value that starts with `{}` as the literal text after it.
+        /// </summary>
+        private static string Literal(string value)
+        {
+            return value != null && value.StartsWith("{}") ? value.Substring(2) : value;
         }
     }
 }
