@@ -341,7 +341,7 @@ namespace DORBEZO.Tools
             {
                 // Each BitmapImage is created from an absolute http URI, so the images are loaded
                 // from the chat server and not from the app package.
-                List<Emotions> list = new List<DORBEZO.Object.Emotions>();
+                List<Emotions> list = new List<Emotions>();
                 list.Add(new Emotions() { Image = new BitmapImage(new Uri("http://chat.dorbezo.ru/img/a.png")), Code = ":s:happy:" });
                 list.Add(new Emotions() { Image = new BitmapImage(new Uri("http://chat.dorbezo.ru/img/awesome.png")), Code = ":s:aws:" });
                 list.Add(new Emotions() { Image = new BitmapImage(new Uri("http://chat.dorbezo.ru/img/nocomments.png")), Code = ":s:nc:" });
