@@ -17,6 +17,11 @@ namespace DORBEZO.ViewModel
         public string Login { get; set; }
         public string Password { get; set; }
 
+        /// <summary>
+        /// The site's cookies that a sign-in stores; the requests send them back.
+        /// </summary>
+        private static readonly string[] SiteCookies = { "bb_lastactivity", "bb_lastvisit", "bb_password", "bb_sessionhash", "bb_userid", "drupal_uid", "drupal_user", "SESS4a29996287c6a61196a9cfc443f0fdb3", "nocache" };
+
         internal async Task<HttpStatusCode> Load()
         {
             try
@@ -31,17 +36,11 @@ namespace DORBEZO.ViewModel
 
                 // Signed in only when the site set every cookie kept below: for a wrong name or
                 // password it sets some of them, or none.
-                if (new[] { "bb_lastactivity", "bb_lastvisit", "bb_password", "bb_sessionhash", "bb_userid", "drupal_uid", "drupal_user", "SESS4a29996287c6a61196a9cfc443f0fdb3", "nocache" }.All(name => response.Cookies[name] != null))
+                if (SiteCookies.All(name => response.Cookies[name] != null))
                 {
-                    IsolatedStorageSettings.ApplicationSettings["bb_lastactivity"] = response.Cookies["bb_lastactivity"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["bb_lastvisit"] = response.Cookies["bb_lastvisit"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["bb_password"] = response.Cookies["bb_password"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["bb_sessionhash"] = response.Cookies["bb_sessionhash"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["bb_userid"] = response.Cookies["bb_userid"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["drupal_uid"] = response.Cookies["drupal_uid"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["drupal_user"] = response.Cookies["drupal_user"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["SESS4a29996287c6a61196a9cfc443f0fdb3"] = response.Cookies["SESS4a29996287c6a61196a9cfc443f0fdb3"].Value;
-                    IsolatedStorageSettings.ApplicationSettings["nocache"] = response.Cookies["nocache"].Value;
+                    // Each setting keeps the cookie of the same name.
+                    foreach (var name in SiteCookies)
+                        IsolatedStorageSettings.ApplicationSettings[name] = response.Cookies[name].Value;
                     IsolatedStorageSettings.ApplicationSettings["clientID"] = Guid.NewGuid();
                     // The phone saves the settings only when told to; the app may end by Terminate.
                     IsolatedStorageSettings.ApplicationSettings.Save();
