@@ -119,15 +119,10 @@ public class SiteServer
     {
         var request = context.Request;
         var form = request.HasFormContentType ? await request.ReadFormAsync() : null;
-        Session session;
-        lock (gate)
-        {
-            sessions.TryGetValue(request.Cookies[SessionCookie] ?? "", out session);
-        }
-
         (int status, string type, string body) answer;
         lock (gate)
         {
+            sessions.TryGetValue(request.Cookies[SessionCookie] ?? "", out var session);
             answer = request.Host.Host.StartsWith("chat.")
                 ? Chat(request, form, session)
                 : Site(context, form, session);
