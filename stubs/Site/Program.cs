@@ -240,7 +240,7 @@ public class SiteServer
         var html = new StringBuilder("<table class=\"privatemsg-list sticky-enabled\"><thead><tr><th></th><th>Тема</th><th>Участники</th><th>Последнее</th></tr></thead><tbody>");
         foreach (var t in data.threads.Where(t => t.participants.Contains(session.User.uid)))
             html.Append("<tr><td><input type=\"checkbox\"/></td><td><a href=\"/messages/view/" + t.id + "\">" + Html(t.subject) + "</a></td><td>"
-                + string.Join(", ", t.participants.Select(p => "<a href=\"/users/" + p + "\">" + Html(Name(p)) + "</a>"))
+                + Participants(t)
                 + "</td><td>" + Html(t.posts.Last().date) + "</td></tr>");
         return html.Append("</tbody></table>").ToString();
     }
@@ -248,7 +248,7 @@ public class SiteServer
     string View(SiteThread thread, Session session)
     {
         var html = new StringBuilder("<div class=\"participants\">");
-        html.Append(string.Join(", ", thread.participants.Select(p => "<a href=\"/users/" + p + "\">" + Html(Name(p)) + "</a>")));
+        html.Append(Participants(thread));
         html.Append("</div>");
         foreach (var p in thread.posts)
             html.Append("<div class=\"privatemsg-box\"><div class=\"avatar\"></div><div class=\"message\"><div class=\"header\"><span>" + Html(Name(p.uid)) + "</span><span>" + Html(p.date)
@@ -295,7 +295,7 @@ public class SiteServer
             error = "Пользователь «" + form["recipient"] + "» не найден.";
         if (error != null)
             return Status("error", error);
-        var id = (data.threads.Select(t => int.Parse(t.id)).DefaultIfEmpty(0).Max() + 1).ToString();
+        var id = NextId(data.threads.Select(t => t.id));
         data.threads.Add(new SiteThread()
         {
             id = id,
@@ -331,7 +331,7 @@ public class SiteServer
             var channel = ChannelOf(form["channel_id"]);
             channel.Add(new ChatLine()
             {
-                id = (channel.Select(m => int.Parse(m.id)).DefaultIfEmpty(0).Max() + 1).ToString(),
+                id = NextId(channel.Select(m => m.id)),
                 uid = session.User.uid,
                 name = session.User.name,
                 message = form["message"],
@@ -390,6 +390,14 @@ public class SiteServer
         return channel;
     }
 
+    /// <summary>
+    /// The thread's participants, each a link to their page.
+    /// </summary>
+    string Participants(SiteThread thread)
+    {
+        return string.Join(", ", thread.participants.Select(p => "<a href=\"/users/" + p + "\">" + Html(Name(p)) + "</a>"));
+    }
+
     string Name(string uid)
     {
         return data.users.FirstOrDefault(u => u.uid == uid)?.name ?? uid;
@@ -416,6 +424,14 @@ public class SiteServer
     static string Html(string text)
     {
         return (text ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#039;");
+    }
+
+    /// <summary>
+    /// The id after the highest one given, as the site numbers threads and chat messages.
+    /// </summary>
+    static string NextId(IEnumerable<string> ids)
+    {
+        return (ids.Select(int.Parse).DefaultIfEmpty(0).Max() + 1).ToString();
     }
 
     static string Now()
